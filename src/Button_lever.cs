@@ -20,9 +20,7 @@ public class Button_lever : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            // The button sinks from its current position, so each new entry lowers it another
-            // downDistance.
-            Vector3 downPosition = transform.position - Vector3.up * downDistance;
+            Vector3 downPosition = originalPosition - Vector3.up * downDistance;
             rb.MovePosition(downPosition);
         }
     }

@@ -2,6 +2,18 @@ using UnityEngine;
 
 public class Island_generator : MonoBehaviour
 {
+    [SerializeField] private int width = 256;
+    [SerializeField] private int height = 256;
+    [SerializeField] private float scale = 20f;
+    [SerializeField] private int octaves = 3;
+    [SerializeField] private float persistence = 0.5f;
+    [SerializeField] private float lacunarity = 2f;
+
+    void Start()
+    {
+        GetComponent<Terrain>().terrainData.SetHeights(0, 0, GenerateHeightMap(width, height, scale, octaves, persistence, lacunarity));
+    }
+
     private float[,] GenerateHeightMap(int width, int height, float scale, int octaves, float persistence, float lacunarity)
     {
         float[,] heightMap = new float[width, height];

@@ -20,8 +20,7 @@ public class Sucess_end : MonoBehaviour
         saveData = GameObject.Find("PlayerTimer");
         timeFinal = saveData.GetComponent<Save>().timePlayed;
         TimeSpan timeSpan = TimeSpan.FromSeconds(timeFinal);
-        // Hours wraps at 24, so whole days drop out: 90061 seconds shows 01:01:01.
-        finalTimeText.text = timeSpan.Hours.ToString("00") + ":" + timeSpan.Minutes.ToString("00") + ":" + timeSpan.Seconds.ToString("00");
+        finalTimeText.text = ((int)timeSpan.TotalHours).ToString("00") + ":" + timeSpan.Minutes.ToString("00") + ":" + timeSpan.Seconds.ToString("00");
 
         // Only a run not marked failed unlocks the achievement; otherwise the bad text shows.
         if (!saveData.GetComponent<Save>().failed)
