@@ -196,6 +196,8 @@ public static class Engine
     {
         if (routine.MoveNext())
             routines[routine] = (routine.Current as WaitForSeconds)?.seconds ?? 0;
+        else
+            routines.Remove(routine);
     }
 
     // Plays one frame: Start where due, FixedUpdate, Update, then the coroutines that are due.
@@ -212,7 +214,7 @@ public static class Engine
         active.ForEach(g => g.SendMessage("FixedUpdate"));
         active.ForEach(g => g.SendMessage("Update"));
         foreach (IEnumerator routine in waiting)
-            if ((routines[routine] -= deltaTime) < 1e-4f && routines.Remove(routine))
+            if ((routines[routine] -= deltaTime) < 1e-4f)
                 Run(routine);
     }
 
