@@ -8,7 +8,7 @@ using static Scene;
 PlayerPrefs.SetInt("backD", 1);
 Build();
 Run(1f);
-Console.WriteLine($"Island heights at y 200, x 126 to 128: {string.Join(" ", terrain.terrainData.GetHeights(126, 200, 3, 1).Cast<float>())}; back doors show: {doors.activeSelf}");
+Console.WriteLine($"Island heights: {string.Join(" ", terrain.terrainData.GetHeights(126, 200, 3, 1).Cast<float>())}; back doors: {doors.activeSelf}");
 button.SendMessage("OnTriggerEnter", feet);
 button.SendMessage("OnTriggerEnter", feet);
 Console.Write($"Button y: pressed twice {button.transform.position.y:0.00}");

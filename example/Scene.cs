@@ -1,4 +1,4 @@
-// The scene that Program.cs and the tests play: the scripts with fields set as the Inspector would.
+// The scene that Program.cs and the tests play, fields set as the Inspector would.
 using RootMotion.Dynamics;
 using TMPro;
 using UnityEngine;
@@ -55,7 +55,7 @@ public static class Scene
         end.AddComponent<Sucess_end>().Set("id", "FINISHED").Set("good", good).Set("bad", bad).Set("finalTimeText", time);
     }
 
-    // Steps that many seconds of game time, 50 frames a second.
+    // Plays that many seconds at 50 frames a second.
     public static void Run(float seconds)
     {
         for (int frame = (int)(seconds * 50 + 0.5f); frame > 0; frame--)

@@ -20,6 +20,7 @@ public class Button_lever : MonoBehaviour
     {
         if (other.tag == "Player")
         {
+            StopAllCoroutines();
             Vector3 downPosition = originalPosition - Vector3.up * downDistance;
             rb.MovePosition(downPosition);
         }

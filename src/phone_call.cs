@@ -28,8 +28,8 @@ public class phone_call : MonoBehaviour
     }
 
     void SpawnTig(){
-        // A ring lasts 8 seconds. Intervals can be shorter, so an earlier ring's end can hide a
-        // later one.
+        // A ring lasts 8 seconds; a new ring replaces one still going.
+        StopAllCoroutines();
         StartCoroutine(phone(8f));
     }
 

@@ -1,11 +1,11 @@
-// Small working replacement for the LeanTween asset, run by the engine's frame loop.
+// Small working replacement for LeanTween, run by the frame loop.
 using System;
 using System.Collections;
 using UnityEngine;
 
 public static class LeanTween
 {
-    // Moves localScale from where it is to the target, linearly over that many seconds.
+    // Scales linearly to the target over that many seconds.
     public static void scale(GameObject gameObject, Vector3 to, float time) => Engine.Run(Scale(gameObject.transform, to, time));
 
     static IEnumerator Scale(Transform transform, Vector3 to, float time)

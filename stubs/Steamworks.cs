@@ -1,4 +1,4 @@
-// Plain stand-in for Steam achievements (Facepunch.Steamworks): an unlock lasts for this run only.
+// Plain stand-in for Steam achievements: an unlock lasts for this run only.
 using System.Collections.Generic;
 
 namespace Steamworks.Data;

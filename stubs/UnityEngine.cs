@@ -1,5 +1,4 @@
-// Plain stand-in for the Unity engine, a host that can't be had here: the members the scripts call,
-// with the frame loop (Engine) and the Inspector.
+// Plain stand-in for the Unity engine: the members the scripts call, the frame loop and the Inspector.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,7 +62,7 @@ public class GameObject
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-    // Calls the method of that name, private ones too, on each component that has it.
+    // Calls that method, private ones too, on each component that has it.
     public void SendMessage(string methodName, object value = null) => components.ToList().ForEach(c => Call(c, methodName, value));
 
     internal static void Call(Component component, string methodName, object value = null)
@@ -85,7 +84,19 @@ public class MonoBehaviour : Component
 {
     public bool enabled = true;
     internal bool started;
-    public void StartCoroutine(IEnumerator routine) => Engine.Run(routine);
+    readonly List<IEnumerator> routines = new();
+
+    public void StartCoroutine(IEnumerator routine)
+    {
+        routines.Add(routine);
+        Engine.Run(routine);
+    }
+
+    public void StopAllCoroutines()
+    {
+        routines.ForEach(r => Engine.routines.Remove(r));
+        routines.Clear();
+    }
 }
 
 public class Transform
@@ -190,7 +201,7 @@ public static class Debug
 
 public static class Engine
 {
-    static readonly Dictionary<IEnumerator, float> routines = new();
+    internal static readonly Dictionary<IEnumerator, float> routines = new();
 
     internal static void Run(IEnumerator routine)
     {
@@ -200,7 +211,7 @@ public static class Engine
             routines.Remove(routine);
     }
 
-    // Plays one frame: Start where due, FixedUpdate, Update, then the coroutines that are due.
+    // One frame: Start where due, FixedUpdate, Update, then due coroutines.
     public static void Frame(float deltaTime)
     {
         Time.deltaTime = deltaTime;
@@ -213,12 +224,12 @@ public static class Engine
         }
         active.ForEach(g => g.SendMessage("FixedUpdate"));
         active.ForEach(g => g.SendMessage("Update"));
-        foreach (IEnumerator routine in waiting)
+        foreach (IEnumerator routine in waiting.Where(routines.ContainsKey))
             if ((routines[routine] -= deltaTime) < 1e-4f)
                 Run(routine);
     }
 
-    // Forgets every object and coroutine: a new scene replaces the old.
+    // Forgets every object and coroutine for a new scene.
     public static void Reset()
     {
         GameObject.all.Clear();

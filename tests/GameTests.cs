@@ -17,7 +17,10 @@ public class GameTests
     {
         Run(0.02f);
         button.SendMessage("OnTriggerEnter", feet);
+        button.SendMessage("OnTriggerExit", feet);
+        Run(0.1f);
         button.SendMessage("OnTriggerEnter", feet);
+        Run(0.3f);
         Assert.Equal(-0.1f, button.transform.position.y);
         button.SendMessage("OnTriggerExit", feet);
         Run(0.3f);
